@@ -87,6 +87,7 @@ public class Gameplay : MonoBehaviour {
 	public Texture CompleteDialogBG;
 	private admobbanner ban = new admobbanner();
 	private InterstitialAd interstitial;
+	private GameObject droppedPerson;
 
 	private void RequestInterstitial()
 	{
@@ -107,6 +108,9 @@ public class Gameplay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {		
+		// A level starts with nobody aboard and every passenger waiting, whatever the last level left.
+		inside = false;
+		Animatora.move_bool = Animatorb.move_bool = Animatorc.move_bool = Animatord.move_bool = Animatore.move_bool = Animatorf.move_bool = Animatorg.move_bool = Animatorh.move_bool = Animatori.move_bool = Animatorj.move_bool = Animatork.move_bool = false;
 
 		Person1 = GameObject.Find ("Model_Sidekick");
 		Person2 = GameObject.Find ("Model_Sidekick_Soldier");
@@ -138,6 +142,12 @@ public class Gameplay : MonoBehaviour {
 			Time.timeScale = 1;
 			AudioListener.volume = 1;			
 		}
+		// The delivery is done once the dropped passenger stands idle at its exit.
+		if (droppedPerson != null && droppedPerson.GetComponent<Animator> ().GetBool ("Idlebool")) {
+			IsComplete = true;
+			levelClearAD = true;
+			droppedPerson = null;
+		}
 		speed = DashBoard.digitalSpeedoVelo;
 		if (pickcol1 == true  && speed < 2) {
 			Animatora.move_bool = true;
@@ -150,6 +160,7 @@ public class Gameplay : MonoBehaviour {
 			Animatora.move_bool = true;
 			inside = false;
 			Person1.transform.parent = null;
+			droppedPerson = Person1;
 			dropcol1 = false;
 		}
 
@@ -164,6 +175,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorb.move_bool = true;
 			inside = false;
 			Person2.transform.parent = null;
+			droppedPerson = Person2;
 			dropcol2 = false;
 		}
 
@@ -178,6 +190,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorc.move_bool = true;
 			inside = false;
 			Person3.transform.parent = null;
+			droppedPerson = Person3;
 			dropcol3 = false;
 		}
 
@@ -192,6 +205,7 @@ public class Gameplay : MonoBehaviour {
 			Animatord.move_bool = true;
 			inside = false;
 			Person4.transform.parent = null;
+			droppedPerson = Person4;
 			dropcol4 = false;
 		}
 
@@ -206,6 +220,7 @@ public class Gameplay : MonoBehaviour {
 			Animatore.move_bool = true;
 			inside = false;
 			Person5.transform.parent = null;
+			droppedPerson = Person5;
 			dropcol5 = false;
 		}
 
@@ -220,6 +235,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorf.move_bool = true;
 			inside = false;
 			Person6.transform.parent = null;
+			droppedPerson = Person6;
 			dropcol6 = false;
 		}
 
@@ -234,6 +250,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorg.move_bool = true;
 			inside = false;
 			Person7.transform.parent = null;
+			droppedPerson = Person7;
 			dropcol7 = false;
 		}
 
@@ -248,6 +265,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorh.move_bool = true;
 			inside = false;
 			Person8.transform.parent = null;
+			droppedPerson = Person8;
 			dropcol8 = false;
 		}
 
@@ -262,6 +280,7 @@ public class Gameplay : MonoBehaviour {
 			Animatori.move_bool = true;
 			inside = false;
 			Person9.transform.parent = null;
+			droppedPerson = Person9;
 			dropcol9 = false;
 		}
 
@@ -276,6 +295,7 @@ public class Gameplay : MonoBehaviour {
 			Animatorj.move_bool = true;
 			inside = false;
 			Person10.transform.parent = null;
+			droppedPerson = Person10;
 			dropcol10 = false;
 		}
 
@@ -290,6 +310,7 @@ public class Gameplay : MonoBehaviour {
 			Animatork.move_bool = true;
 			inside = false;
 			Person11.transform.parent = null;
+			droppedPerson = Person11;
 			dropcol11 = false;
 		}
 	}
