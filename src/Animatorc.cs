@@ -27,7 +27,7 @@ public class Animatorc : MonoBehaviour {
 			// Speed 2 at 0.02 s per frame moves 0.04 units.
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, Enter.position, step);
-			transform.rotation = Quaternion.LookRotation (Enter.position);
+			transform.LookAt (Enter);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 
@@ -36,7 +36,7 @@ public class Animatorc : MonoBehaviour {
 
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, exit.position, step);
-			transform.rotation = Quaternion.LookRotation (exit.position);
+			transform.LookAt (exit);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 		}

@@ -28,7 +28,7 @@ public class Animatore : MonoBehaviour {
 			// Speed 2 at 0.02 s per frame moves 0.04 units.
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, Enter.position, step);
-			transform.rotation = Quaternion.LookRotation (Enter.position);
+			transform.LookAt (Enter);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 
@@ -37,7 +37,7 @@ public class Animatore : MonoBehaviour {
 
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, exit.position, step);
-			transform.rotation = Quaternion.LookRotation (exit.position);
+			transform.LookAt (exit);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 		}

@@ -29,7 +29,7 @@ public class Animatorg : MonoBehaviour {
 			// Speed 2 at 0.02 s per frame moves 0.04 units.
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, Enter.position, step);
-			transform.rotation = Quaternion.LookRotation (Enter.position);
+			transform.LookAt (Enter);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 
@@ -38,7 +38,7 @@ public class Animatorg : MonoBehaviour {
 
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards (transform.position, exit.position, step);
-			transform.rotation = Quaternion.LookRotation (exit.position);
+			transform.LookAt (exit);
 			anim.SetBool ("Walkbool", true);
 			anim.SetBool ("Idlebool", false);
 		}

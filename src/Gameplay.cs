@@ -73,8 +73,8 @@ public class Gameplay : MonoBehaviour {
 	private bool  dropcol11 = false;
 	public float speed;
 	
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW;
+	private float SH;
 	private bool IsGameOver = false;
 	private bool IsPause = false;
 	private bool IsComplete = false;
@@ -108,6 +108,8 @@ public class Gameplay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {		
+		SW = Screen.width;
+		SH = Screen.height;
 		// A level starts with nobody aboard and every passenger waiting, whatever the last level left.
 		inside = false;
 		Animatora.move_bool = Animatorb.move_bool = Animatorc.move_bool = Animatord.move_bool = Animatore.move_bool = Animatorf.move_bool = Animatorg.move_bool = Animatorh.move_bool = Animatori.move_bool = Animatorj.move_bool = Animatork.move_bool = false;
@@ -140,7 +142,8 @@ public class Gameplay : MonoBehaviour {
 		else
 		{
 			Time.timeScale = 1;
-			AudioListener.volume = 1;			
+			// Unpaused, the sound is as the menu's settings left it.
+			AudioListener.volume = PlayerPrefs.GetString ("SoundOn") == "False" || PlayerPrefs.GetString ("MusicOn") == "False" ? 0 : 1;
 		}
 		// The delivery is done once the dropped passenger stands idle at its exit.
 		if (droppedPerson != null && droppedPerson.GetComponent<Animator> ().GetBool ("Idlebool")) {
@@ -156,7 +159,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol1 = false;
 		}
 
-		if (dropcol1 == true  && speed < 2) {
+		if (dropcol1 == true  && Person1.transform.parent != null && speed < 2) {
 			Animatora.move_bool = true;
 			inside = false;
 			Person1.transform.parent = null;
@@ -171,7 +174,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol2 = false;
 		}
 		
-		if (dropcol2 == true  && speed < 2) {
+		if (dropcol2 == true  && Person2.transform.parent != null && speed < 2) {
 			Animatorb.move_bool = true;
 			inside = false;
 			Person2.transform.parent = null;
@@ -186,7 +189,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol3 = false;
 		}
 		
-		if (dropcol3 == true  && speed < 2) {
+		if (dropcol3 == true  && Person3.transform.parent != null && speed < 2) {
 			Animatorc.move_bool = true;
 			inside = false;
 			Person3.transform.parent = null;
@@ -201,7 +204,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol4 = false;
 		}
 		
-		if (dropcol4 == true  && speed < 2) {
+		if (dropcol4 == true  && Person4.transform.parent != null && speed < 2) {
 			Animatord.move_bool = true;
 			inside = false;
 			Person4.transform.parent = null;
@@ -216,7 +219,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol5 = false;
 		}
 		
-		if (dropcol5 == true  && speed < 2) {
+		if (dropcol5 == true  && Person5.transform.parent != null && speed < 2) {
 			Animatore.move_bool = true;
 			inside = false;
 			Person5.transform.parent = null;
@@ -231,7 +234,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol6 = false;
 		}
 		
-		if (dropcol6 == true  && speed < 2) {
+		if (dropcol6 == true  && Person6.transform.parent != null && speed < 2) {
 			Animatorf.move_bool = true;
 			inside = false;
 			Person6.transform.parent = null;
@@ -246,7 +249,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol7 = false;
 		}
 		
-		if (dropcol7 == true  && speed < 2) {
+		if (dropcol7 == true  && Person7.transform.parent != null && speed < 2) {
 			Animatorg.move_bool = true;
 			inside = false;
 			Person7.transform.parent = null;
@@ -261,7 +264,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol8 = false;
 		}
 		
-		if (dropcol8 == true  && speed < 2) {
+		if (dropcol8 == true  && Person8.transform.parent != null && speed < 2) {
 			Animatorh.move_bool = true;
 			inside = false;
 			Person8.transform.parent = null;
@@ -276,7 +279,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol9 = false;
 		}
 		
-		if (dropcol9 == true  && speed < 2) {
+		if (dropcol9 == true  && Person9.transform.parent != null && speed < 2) {
 			Animatori.move_bool = true;
 			inside = false;
 			Person9.transform.parent = null;
@@ -291,7 +294,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol10 = false;
 		}
 		
-		if (dropcol10 == true  && speed < 2) {
+		if (dropcol10 == true  && Person10.transform.parent != null && speed < 2) {
 			Animatorj.move_bool = true;
 			inside = false;
 			Person10.transform.parent = null;
@@ -306,7 +309,7 @@ public class Gameplay : MonoBehaviour {
 			pickcol11 = false;
 		}
 		
-		if (dropcol11 == true  && speed < 2) {
+		if (dropcol11 == true  && Person11.transform.parent != null && speed < 2) {
 			Animatork.move_bool = true;
 			inside = false;
 			Person11.transform.parent = null;

@@ -21,18 +21,20 @@ public class Menu : MonoBehaviour {
 	public bool isMenu = true;
 
 	/// <summary>
-	/// Captured once when the component is created, so a later resolution change does not resize
-	/// the layout.
+	/// Read once in Start, so a later resolution change does not resize the layout.
 	/// </summary>
-	float SW = Screen.width;
+	float SW;
 
-	float SH = Screen.height;
+	float SH;
 
 	public Texture Background;
 
 	private admobbanner ban = new admobbanner();
 
 	void Start () {
+
+		SW = Screen.width;
+		SH = Screen.height;
 
 		Time.timeScale = 1.0f;
 

@@ -198,8 +198,11 @@ namespace UnityEngine {
 			}
 		}
 
+		// Standing on the target keeps the rotation.
 		public void LookAt (Transform target) {
-			rotation = Quaternion.LookRotation (target.position - position);
+			if (target.position != position) {
+				rotation = Quaternion.LookRotation (target.position - position);
+			}
 		}
 	}
 

@@ -96,8 +96,14 @@ public class MenuTests {
 		Player.Click (17);
 		Assert.Contains (0, Engine.buttons.Keys);
 		Player.Click (2);
+		Player.Click (7);
 		Example.Play ("key Escape");
 		Assert.Contains (0, Engine.buttons.Keys);
+
+		// The levels keep the sound off.
+		Player.Click (0);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (0, AudioListener.volume);
 	}
 
 	[Fact]
@@ -144,6 +150,7 @@ public class LevelTests {
 		Assert.Equal (start, person.position);
 		Example.Play ("stop");
 		Assert.True (GameObject.Find ("Model_Sidekick").GetComponent<Animator> ().GetBool ("Walkbool"));
+		Assert.Equal (Quaternion.LookRotation (Player.Find ("Seat").position - person.position), person.rotation);
 		Example.Play ("wait 3");
 		Assert.Equal (ape, person.parent);
 		Example.Play ("drive Drop2");
@@ -162,15 +169,26 @@ public class LevelTests {
 
 	[Fact]
 	public void DroppedPassengersWalkToTheirExitsAndStayIdle () {
+		// Stopping at a drop-off with nobody aboard sends nobody out.
 		Player.Load (1);
-		Player.Deliver (1);
-		Assert.Null (Player.Find ("Model_Sidekick").parent);
-		Assert.Equal (Player.Find ("Exit1").position, Player.Find ("Model_Sidekick").position);
+		Transform person = Player.Find ("Model_Sidekick");
+		Vector3 start = person.position;
+		Example.Play ("drive Drop1");
+		Example.Play ("stop");
+		Example.Play ("wait 2");
+		Assert.Equal (start, person.position);
+
+		foreach (string line in new[] { "drive Pick1", "stop", "wait 2", "drive Drop1", "stop" }) {
+			Example.Play (line);
+		}
+		Assert.Equal (Quaternion.LookRotation (Player.Find ("Exit1").position - person.position), person.rotation);
+		Example.Play ("wait 2.5");
+		Assert.Null (person.parent);
+		Assert.Equal (Player.Find ("Exit1").position, person.position);
 		Assert.True (Player.Idle ("Model_Sidekick"));
 
 		// A second passenger in the restarted level; the first one waits at its stop.
 		Player.Click (13);
-		Vector3 start = Player.Find ("Model_Sidekick").position;
 		Player.Deliver (2);
 		Assert.Equal (Player.Find ("Exit2").position, Player.Find ("Model_Sidekick_Soldier").position);
 		Assert.True (Player.Idle ("Model_Sidekick_Soldier"));
