@@ -7,8 +7,8 @@ public class Animatorh : MonoBehaviour {
 	public static bool move_bool = false;
 
 
-	public UnityEngine.Transform Enter;
-	public UnityEngine.Transform exit;
+	public Transform Enter;
+	public Transform exit;
 	public float speed;
 	private Animator anim;
 	public static bool PersonReached;
